@@ -10,7 +10,7 @@ namespace Valmenex.ValmenexDB
 	/// Every string starts empty because CityStateZip trims City, State and Zip. Setting any of
 	/// those three to null makes reading CityStateZip throw.
 	/// </summary>
-	public class TemporaryAddress
+	public class TemporaryAddress : IAddress
     {
         public string ContactName { get; set; }
         public string Company { get; set; }
@@ -471,5 +471,26 @@ namespace Valmenex.ValmenexDB
         /// </summary>
         [XmlElementAttribute]
         public XML_ContextData Data { get; set; }
+    }
+
+    /// <summary>
+    /// The data of one program page, stored in an XML_ContextDataContainer. Each page fills the
+    /// element of its own targets and leaves the other null, which is then not written.
+    /// </summary>
+    public class XML_ContextData
+    {
+        [XmlElement]
+        public DisplayAuxData_XML DisplayData { get; set; }
+
+        [XmlElement]
+        public WorkstationAuxData_XML WorkstationData { get; set; }
+    }
+
+    /// <summary>
+    /// A program page whose data a session stores through SetPreDataAsXML and SetPostDataAsXML.
+    /// </summary>
+    public interface IContextInfo
+    {
+        XML_ContextData GetSerializedData();
     }
 }

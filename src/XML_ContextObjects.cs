@@ -322,6 +322,38 @@ namespace Valmenex.ValmenexDB
         public string Notes { get; set; }
     }
 
+    public class Workstation_XML
+    {
+        public Workstation_XML () { }
+        //---------------------------------------------------------------------------------------
+        // Pass-through constructor to assing values from a Calibration object to 
+        // be stored.
+        //---------------------------------------------------------------------------------------
+        public Workstation_XML( IWorkstation source )
+        {
+            Name = source.Name;
+            Description = source.Description;
+            Displays = source.Displays;
+            Rows = source.Rows;
+            Cols = source.Cols;
+        }
+
+        [XmlAttribute]
+        public string Name { get; set; }
+
+        [XmlAttribute]
+        public int Displays { get; set; }
+
+        [XmlAttribute]
+        public int Rows { get; set; }
+
+        [XmlAttribute]
+        public int Cols { get; set; }
+
+        [XmlElement]
+        public string Description { get; set; }
+    }
+
     public class Identity_XML
     {
         #region Private Vars
