@@ -42,7 +42,7 @@ namespace Valmenex.ValmenexIO
 
         #region INotifyPropertyChanged Changed Event
         /// <summary>
-        /// This is an event that allows the calling routine to keep track of any chages 
+        /// This is an event that allows the calling routine to keep track of any changes
         /// made to this data object.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
