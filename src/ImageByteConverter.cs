@@ -33,13 +33,15 @@ namespace Valmenex.ValmenexDB
                 // written from a clone, not from the caller's image.
                 lock (image)
                 {
-                    var clonedImage = (Image)image.Clone();
-                    var stream = new MemoryStream();
-                    clonedImage.Save(stream,
-                        System.Drawing.Imaging.ImageFormat.Png);
-                    // MemoryStream.ToArray still returns the written bytes after Close.
-                    stream.Close();
-                    byteArray = stream.ToArray();
+                    using (var clonedImage = (Image)image.Clone())
+                    {
+                        var stream = new MemoryStream();
+                        clonedImage.Save(stream,
+                            System.Drawing.Imaging.ImageFormat.Png);
+                        // MemoryStream.ToArray still returns the written bytes after Close.
+                        stream.Close();
+                        byteArray = stream.ToArray();
+                    } //End using (clonedImage)
                 } //End lock (image)
 
             }//End if ( image != null ) 
@@ -61,7 +63,8 @@ namespace Valmenex.ValmenexDB
             // Null or empty data returns null instead of throwing.
             if (imageData != null && imageData.Length > 0)
             {
-                using (var memoryStream = new MemoryStream(imageData))
+                // GDI+ may read from the stream for the bitmap's whole life, so it is left open.
+                var memoryStream = new MemoryStream(imageData);
                 {
                     try
                     {
@@ -72,14 +75,16 @@ namespace Valmenex.ValmenexDB
                         // The large object heap is compacted once, during the forced full blocking
                         // collection, to make room for big buffers. GDI+ also raises
                         // OutOfMemoryException for data it cannot decode. In that case the retry
-                        // throws again and the exception reaches the caller.
+                        // throws again and the exception reaches the caller. The retry reads the
+                        // stream again from its start.
                         GCSettings.LargeObjectHeapCompactionMode =
                             GCLargeObjectHeapCompactionMode.CompactOnce;
                         GC.Collect(GC.MaxGeneration,
                                    GCCollectionMode.Forced, true);
+                        memoryStream.Position = 0;
                         return new Bitmap(memoryStream);
                     } //End try...catch
-                } //End using (MemoryStream stream)
+                } //End memoryStream block
             }//End if ( imageData.Length > 0 )
             return null;
         }

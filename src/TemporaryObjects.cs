@@ -253,9 +253,9 @@ namespace Valmenex.ValmenexDB
                     {
                         _Workstation = Location.SelectedWorkstation;
                     }
-                    // If the selected display is null, the Display setter ignores it and the
-                    // previous display stays.
-                    Display = Workstation.SelectedDisplay;
+                    // If the workstation or its selected display is null, the Display setter
+                    // ignores it and the previous display stays.
+                    Display = Workstation?.SelectedDisplay;
 
                     OnPropertyChanged("Workstation");
                 }
@@ -423,7 +423,7 @@ namespace Valmenex.ValmenexDB
             // SelectedLocation is null.
             Location = Client.SelectedLocation;
             Workstation = Client.SelectedLocation.SelectedWorkstation;
-            Display = Client.SelectedLocation.SelectedWorkstation.SelectedDisplay;
+            Display = Client.SelectedLocation.SelectedWorkstation?.SelectedDisplay;
         }//End ResetSelectedFromClient method
         #endregion
 

@@ -59,6 +59,15 @@ namespace ValmenexDB.Tests
             session.ResetSelectedFromClient();
             Assert.Same(location.SelectedWorkstation, session.Workstation);
             Assert.Same(location.SelectedWorkstation.SelectedDisplay, session.Display);
+
+            // A location without a selected workstation clears the workstation and keeps the display.
+            session.Location = new ClientLocation();
+            Assert.Null(session.Workstation);
+            Assert.Same(location.SelectedWorkstation.SelectedDisplay, session.Display);
+            session.Workstation = location.SelectedWorkstation;
+            ((Client)source.Client).SelectedLocation = new ClientLocation();
+            session.ResetSelectedFromClient();
+            Assert.Null(session.Workstation);
         }
 
         [Fact]
