@@ -124,12 +124,12 @@ namespace Valmenex.ValmenexDB
 
         // Checks to see if the fieldName is one of the strings in the IAddress interface, thus
         // indicating that the ownerObj is the true owner of whatever the value is.
-        private static bool IsAddressField ( string feildName )
+        private static bool IsAddressField ( string fieldName )
         {            
             // addressFieldNames holds only properties declared directly on IAddress. GetProperties
             // on an interface type leaves out members of interfaces it inherits. The match is
             // exact and case-sensitive.
-            return addressFieldNames.Contains ( feildName );
+            return addressFieldNames.Contains ( fieldName );
         }//End IsAddressField method
 
 

@@ -364,12 +364,12 @@ namespace Valmenex.ValmenexDB
         /// </summary>
         public bool SetPreDataAsXML ( IContextInfo preData )
         {
-            XML_ContextDataContainer temporayContainer = new XML_ContextDataContainer {
+            XML_ContextDataContainer temporaryContainer = new XML_ContextDataContainer {
                 Data = preData.GetSerializedData ()
             };
             try
             {
-                PreDataAsXML = ValmenexXML_Writer.XML_SerializableObjectToString(temporayContainer);
+                PreDataAsXML = ValmenexXML_Writer.XML_SerializableObjectToString(temporaryContainer);
                 return ( true );
             }
             catch( Exception )
@@ -397,12 +397,12 @@ namespace Valmenex.ValmenexDB
         /// </summary>
         public bool SetPostDataAsXML ( IContextInfo postData )
         {
-            XML_ContextDataContainer temporayContainer = new XML_ContextDataContainer {
+            XML_ContextDataContainer temporaryContainer = new XML_ContextDataContainer {
                 Data = postData.GetSerializedData ()
             };
             try
             {
-                PostDataAsXML = ValmenexXML_Writer.XML_SerializableObjectToString( temporayContainer );
+                PostDataAsXML = ValmenexXML_Writer.XML_SerializableObjectToString( temporaryContainer );
                 return ( true );
             }
             catch( Exception )
