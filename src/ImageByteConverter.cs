@@ -65,26 +65,24 @@ namespace Valmenex.ValmenexDB
             {
                 // GDI+ may read from the stream for the bitmap's whole life, so it is left open.
                 var memoryStream = new MemoryStream(imageData);
+                try
                 {
-                    try
-                    {
-                        return new Bitmap(memoryStream);
-                    }
-                    catch (OutOfMemoryException)
-                    {
-                        // The large object heap is compacted once, during the forced full blocking
-                        // collection, to make room for big buffers. GDI+ also raises
-                        // OutOfMemoryException for data it cannot decode. In that case the retry
-                        // throws again and the exception reaches the caller. The retry reads the
-                        // stream again from its start.
-                        GCSettings.LargeObjectHeapCompactionMode =
-                            GCLargeObjectHeapCompactionMode.CompactOnce;
-                        GC.Collect(GC.MaxGeneration,
-                                   GCCollectionMode.Forced, true);
-                        memoryStream.Position = 0;
-                        return new Bitmap(memoryStream);
-                    } //End try...catch
-                } //End memoryStream block
+                    return new Bitmap(memoryStream);
+                }
+                catch (OutOfMemoryException)
+                {
+                    // The large object heap is compacted once, during the forced full blocking
+                    // collection, to make room for big buffers. GDI+ also raises
+                    // OutOfMemoryException for data it cannot decode. In that case the retry
+                    // throws again and the exception reaches the caller. The retry reads the
+                    // stream again from its start.
+                    GCSettings.LargeObjectHeapCompactionMode =
+                        GCLargeObjectHeapCompactionMode.CompactOnce;
+                    GC.Collect(GC.MaxGeneration,
+                               GCCollectionMode.Forced, true);
+                    memoryStream.Position = 0;
+                    return new Bitmap(memoryStream);
+                } //End try...catch
             }//End if ( imageData.Length > 0 )
             return null;
         }
